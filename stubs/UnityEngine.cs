@@ -244,7 +244,7 @@ namespace UnityEngine {
 	// The host's side: the scene, prefabs kept out of it, and the frame loop.
 	public static class Engine {
 		public static readonly List<GameObject> scene = new List<GameObject>();
-		public static int frame;
+		internal static int frame;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		// Takes an object and its children out of the scene: a prefab gets no messages and is not found.
