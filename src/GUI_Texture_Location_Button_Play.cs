@@ -38,7 +38,7 @@ public class GUI_Texture_Location_Button_Play : MonoBehaviour {
 		if (button == true) {
 			// Width 800 is treated as landscape regardless of orientation; otherwise only
 			// landscape orientations use the landscape rect.
-			if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft
+			if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft
 			    || Screen.orientation == ScreenOrientation.LandscapeRight){
 				if (GUI.Button(new Rect (xPositionLandScape,yPositionLandScape,xSizeLandScape,ySizeLandScape) ,"",style_1)){
 					// Clicks forward to a Button method on this object, such as Button_Next,

@@ -33,7 +33,7 @@ public class GUI_Texture_Multiplescreens : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(rx, ry, 1)); 
 		
 		// Screen width 800 forces the landscape layout even in portrait.
-		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft
 		    || Screen.orientation == ScreenOrientation.LandscapeRight){
 			if (GUI.Button(new Rect (xPositionLandScape,yPositionLandScape,xSizeLandScape,ySizeLandScape) ,"",style_1)){
 				// Delegates the click to any Button method on this object; absence is silently

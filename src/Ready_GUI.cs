@@ -52,7 +52,7 @@ public class Ready_GUI : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
 			
 		// An 800 pixel wide screen uses the landscape rect whatever its orientation.
-		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight){
+		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight){
 			if(GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1)){
 				// RequireReceiver logs an error if no component here has a Button method.
 				SendMessage("Button", SendMessageOptions.RequireReceiver);
