@@ -10,7 +10,7 @@ public class Level_Instantiate : MonoBehaviour {
 
 		// Spawns the level type currently chosen by Level_Creator, then removes this bootstrap
 		// object.
-		GameObject level_instance = (GameObject)Instantiate(level[Level_Creator.level_number]);
+		Instantiate(level[Level_Creator.level_number]);
 		Destroy (this.gameObject);
 	}
 }

@@ -81,8 +81,6 @@ public class ScoreTable_Info_Total : MonoBehaviour {
 				
 				transform.parent.audio.Stop();
 
-				textCount = Controller.total;
-
 				
 			}
 			  

@@ -60,14 +60,8 @@ public class Vehicles_Collision_Detector_Sides : MonoBehaviour {
 		//Instantiate Score Message when Destroyed
 		GameObject score_message = (GameObject)Instantiate(score_message_big);
 		// Each axis is copied from this car, with y raised 0.3 so the message shows above it.
-		Vector3 messagePosition = score_message.transform.position;
-		messagePosition.x = transform.position.x;
-		score_message.transform.position = messagePosition;
-		messagePosition = score_message.transform.position;
+		Vector3 messagePosition = transform.position;
 		messagePosition.y = transform.position.y + 0.3f;
-		score_message.transform.position = messagePosition;
-		messagePosition = score_message.transform.position;
-		messagePosition.z = transform.position.z;
 		score_message.transform.position = messagePosition;
 		score_message.transform.parent = transform;
 		

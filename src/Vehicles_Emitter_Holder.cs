@@ -66,8 +66,6 @@ public class Vehicles_Emitter_Holder : MonoBehaviour {
 			GameObject tempCar = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
 			Vector3 carPosition = tempCar.transform.position;
 			carPosition.x = transform.position.x;
-			tempCar.transform.position = carPosition;
-			carPosition = tempCar.transform.position;
 			// Car appears 10 units ahead of the holder.
 			carPosition.z = transform.position.z + 10;
 			tempCar.transform.position = carPosition;
