@@ -17,7 +17,7 @@ public class Vehicles_Collision_Detector_Sides : MonoBehaviour {
 		if (other.tag == "Player" && (Shield_Controller.shield == false)) {
 		
 			// A player exactly level with the car is pushed to the right side.
-			if (!(other.transform.position.x >= this.transform.position.x)) {
+			if (other.transform.position.x < this.transform.position.x) {
 				Vector3 otherPosition = other.transform.position;
 				otherPosition.x = this.transform.position.x - 1;
 				other.transform.position = otherPosition;

@@ -48,8 +48,7 @@ public class Vehicles_Emitter_Holder : MonoBehaviour {
 		count_actual = transform.position.z;
 	
 		// Spawns once every 56 units travelled; count_start then resets to the current z.
-		if (count_actual <= count_start + 56) {
-		}else{
+		if (count_actual > count_start + 56) {
 			count_start = count_actual;
 			Emitt ();
 		}

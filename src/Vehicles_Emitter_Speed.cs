@@ -18,7 +18,7 @@ public class Vehicles_Emitter_Speed : MonoBehaviour {
 		transform.position = emitterPosition;
 		
 		// Destroys the car once it falls more than SurpassDistance behind the player.
-		if (!(transform.position.z > player.position.z - SurpassDistance)) {
+		if (transform.position.z <= player.position.z - SurpassDistance) {
 			Destroy (this.gameObject);
 		}
 	}
